@@ -5,6 +5,32 @@ using System.Collections;
 namespace EmailWizard
 {
     /// <summary>
+    /// One provider's servers, as a row of the ISP table holds them. Name is the mail domain.
+    /// </summary>
+    public class ISP
+    {
+        public ISP(string name, string incomingServer, bool incomingSecure, string incomingProtocol,
+            string outgoingServer, bool outgoingSecure, string outgoingProtocol, bool outgoingAuth)
+        {
+            Name = name;
+            IncomingServer = incomingServer;
+            IncomingSecure = incomingSecure;
+            IncomingProtocol = incomingProtocol;
+            OutgoingServer = outgoingServer;
+            OutgoingSecure = outgoingSecure;
+            OutgoingAuth = outgoingAuth;
+        }
+
+        public string Name { get; private set; }
+        public string IncomingServer { get; private set; }
+        public bool IncomingSecure { get; private set; }
+        public string IncomingProtocol { get; private set; }
+        public string OutgoingServer { get; private set; }
+        public bool OutgoingSecure { get; private set; }
+        public bool OutgoingAuth { get; private set; }
+    }//ISP
+
+    /// <summary>
     /// This is a typed wrapper over CollectionBase, so callers never cast. Add returns the index at
     /// which the ISP was stored.
     /// </summary>
@@ -147,9 +173,12 @@ namespace EmailWizard
             get
             {
                 string _path = System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase;
-                // CodeBase is the full path of the executable, so cutting at the last backslash
-                // leaves its folder. For example, \Program Files\EmailWizard\EmailWizard.exe gives
-                // \Program Files\EmailWizard. A path with no backslash makes Substring throw.
+                // CodeBase is the full path of the executable, or a file URI (file:///dir/EmailWizard.exe)
+                // on the desktop, which is first turned into a local path in the phone's backslash
+                // form. Cutting at the last backslash then leaves its folder. For example,
+                // \Program Files\EmailWizard\EmailWizard.exe gives \Program Files\EmailWizard.
+                if (_path.StartsWith("file:"))
+                    _path = new Uri(_path).LocalPath.Replace('/', '\\');
                 _path = _path.Substring(0, _path.LastIndexOf("\\"));
                 return _path;
             }
