@@ -112,7 +112,7 @@ namespace EmailWizard
             this.label2.Location = new System.Drawing.Point(15, 90);
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(148, 20);
-            this.label2.Text = "Outgoing (SMTP) mail server:";
+            this.label2.Text = "Outgoing (SMTP) server:";
             // 
             // OutgoingServer
             // 
