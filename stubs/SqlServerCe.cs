@@ -5,7 +5,7 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.SqlServerCe
 {
-    public class SqlCeConnection : IDisposable
+    public class SqlCeConnection
     {
         internal SqliteConnection Connection;
 
@@ -21,11 +21,6 @@ namespace System.Data.SqlServerCe
         public void Open()
         {
             Connection.Open();
-        }
-
-        public void Dispose()
-        {
-            Connection.Dispose();
         }
     }
 
