@@ -15,11 +15,12 @@ namespace EmailWizard.Tests
         [Fact]
         public void Start_ShowsTheFiveProviders_HidesOneBrandedOff()
         {
-            Assert.All(Providers, name => Assert.True(Wizard.Field<ImageButton>(Wizard.Start(), name).Visible));
+            LandingPage page = Wizard.Start();
+            Assert.All(Providers, name => Assert.True(Wizard.Field<ImageButton>(page, name).Visible));
             Registry.SetValue(Branded, "Yahoo", 1, RegistryValueKind.DWord);
             try
             {
-                LandingPage page = Wizard.Start();
+                page = Wizard.Start();
                 Assert.False(Wizard.Field<ImageButton>(page, "Yahoo").Visible);
                 Assert.True(Wizard.Field<ImageButton>(page, "Outlook").Visible);
             }
