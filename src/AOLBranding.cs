@@ -15,19 +15,23 @@ namespace EmailWizard
 		private   MainMenu							mainMenu1;
 		private   MenuItem							menuItem1;
 		private   MenuItem							menuItem2;
-		private   EmailTextBox						emailTextBox1;
+		protected EmailTextBox						emailTextBox1;
 		private   Label								label2;
-		private   Label								label1;		
+		protected Label								label1;		
 		private   CheckBox							SavePassword	=	null;
-		private   ImageHeader						imageHeader1;
+		protected ImageHeader						imageHeader1;
 		private	  SpecialPassword					specialPassword1;
-		private   Label 							label3;
+		protected Label 							label3;
 		
 		/// <summary>
 		/// Domains this screen accepts. They are compared exactly, and case-sensitively, with the
 		/// text after the first "@", and are also given to the address box as hints.
 		/// </summary>
-		private   string[]							Matches		    =	new string[]{"aol.com","aim.com"};
+		protected string[]							Matches		    =	new string[]{"aol.com","aim.com"};
+		/// <summary>
+		/// The state that Next moves to once the account is created.
+		/// </summary>
+		protected StateMachine.States				SetupState		=	StateMachine.States.AOLSetupComplete;
 
 		//-----------------------------------------------------------------------------
 		/// <summary>
@@ -234,7 +238,7 @@ namespace EmailWizard
 							// false, this screen stays open.
 							if (Services.CreateMailAccount(Guid.NewGuid()))
 							{
-								LandingPage.States.State =  StateMachine.States.AOLSetupComplete;
+								LandingPage.States.State =  SetupState;
 							}
 						}
 					}

@@ -36,9 +36,7 @@ namespace Microsoft.WindowsMobile.Configuration
                 if (item.Name == "characteristic-query")
                 {
                     XmlElement stored = Find(store.DocumentElement, "characteristic", type);
-                    if (stored == null)
-                        stored = Characteristic(store, type);
-                    answer.AppendChild(result.ImportNode(stored, true));
+                    answer.AppendChild(stored != null ? result.ImportNode(stored, true) : Characteristic(result, type));
                 }
                 else if (item.Name == "characteristic")
                 {
@@ -69,10 +67,18 @@ namespace Microsoft.WindowsMobile.Configuration
             return element;
         }
 
+        /// <summary>
+        /// What names an element among its siblings: a parm's name, a characteristic's type.
+        /// </summary>
+        static string Key(XmlElement element)
+        {
+            return element.GetAttribute(element.Name == "parm" ? "name" : "type");
+        }
+
         static XmlElement Find(XmlElement parent, string name, string key)
         {
             foreach (XmlElement child in parent.SelectNodes(name))
-                if (child.GetAttribute(name == "parm" ? "name" : "type") == key)
+                if (Key(child) == key)
                     return child;
             return null;
         }
@@ -83,7 +89,7 @@ namespace Microsoft.WindowsMobile.Configuration
         /// </summary>
         static void Merge(XmlElement parent, XmlElement item)
         {
-            XmlElement existing = Find(parent, item.Name, item.GetAttribute(item.Name == "parm" ? "name" : "type"));
+            XmlElement existing = Find(parent, item.Name, Key(item));
             if (existing != null && item.Name == "characteristic")
             {
                 foreach (XmlElement child in item.SelectNodes("*"))
