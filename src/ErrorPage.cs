@@ -67,6 +67,8 @@ namespace EmailWizard
 		public ErrorPage(string error)
 		{
 			InitializeComponent();
+			if (error != null)
+				ErrorLabel.Text = error;
 		}
 
         private void menuItem1_Click(object sender, System.EventArgs e)

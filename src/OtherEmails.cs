@@ -194,9 +194,9 @@ namespace EmailWizard
 			GlobalCache.Instance.AccountIcon		=   "";
 			GlobalCache.Instance.ReplyAddress       =   emailTextBox1.Text;
 			int i = 0;
-			// This is an exact, case-sensitive match of the domain against the ISP names. An
-			// unknown domain goes to OtherNon20_1.
-			for (i = 0 ; i < GlobalCache.Instance.ISPs.Count && Data != GlobalCache.Instance.ISPs[i].Name ; i++);
+			// The domain is matched against the ISP names ignoring case. An unknown domain goes
+			// to OtherNon20_1.
+			for (i = 0 ; i < GlobalCache.Instance.ISPs.Count && String.Compare(Data, GlobalCache.Instance.ISPs[i].Name, true) != 0 ; i++);
 			if (i < GlobalCache.Instance.ISPs.Count)
 			{
 				// ServiceName is replaced with the stored ISP name.

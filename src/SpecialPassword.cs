@@ -26,12 +26,13 @@ namespace EmailWizard
         }
 
         private string _ActualText = string.Empty;
+        private bool _Masked = false;
         private System.Windows.Forms.Timer textTimer;
         public SpecialPassword()
             : base()
         {
             InitializeComponent();
-            textTimer = new System.Windows.Forms.Timer();
+            textTimer = new System.Windows.Forms.Timer(components);
             textTimer.Tick += new EventHandler(TimerFired);
             Services.SetInputMode(this, Services.InputMode.Spell);
         }
@@ -46,6 +47,7 @@ namespace EmailWizard
                 // Setting Text raises OnTextChanged and restarts the timer; the next tick then
                 // sees the mask and changes nothing.
                 this.Text = @"***************";
+                _Masked = true;
             }
         }
 
@@ -62,6 +64,14 @@ namespace EmailWizard
 
         protected override void OnTextChanged(EventArgs e)
         {
+            // An edit of the shown mask keeps only what was typed into it, so the asterisks never
+            // become the password; deleting from the mask empties the box and leaves the old value.
+            if (_Masked && this.Text != @"***************")
+            {
+                _Masked = false;
+                this.Text = this.Text.Replace("*", "");
+                this.SelectionStart = this.Text.Length;
+            }
             if (_TimerPassword)
             {
                 // Restarting the timer on every change masks the text 3000 ms after the last

@@ -45,7 +45,7 @@ namespace Microsoft.WindowsMobile.Configuration
                         {
                             XmlElement serviceType = Find(account, "parm", "SERVICETYPE");
                             if (serviceType != null && serviceType.GetAttribute("value") != "POP3" && serviceType.GetAttribute("value") != "IMAP4")
-                                throw new XmlException("The phone refused EMAIL2 account " + account.GetAttribute("type") + ": SERVICETYPE " + serviceType.GetAttribute("value") + " is neither POP3 nor IMAP4.");
+                                throw new XmlException("Server type " + serviceType.GetAttribute("value") + " is neither POP3 nor IMAP4.");
                         }
                     Merge(store.DocumentElement, item);
                     changed = true;

@@ -26,6 +26,21 @@ namespace EmailWizard.Tests
             Assert.Equal(StateMachine.States.Close, Wizard.State);
         }
 
+        [Theory]
+        [InlineData("**************", "secret")]
+        [InlineData("*******x********", "x")]
+        public void Aol_EditingTheShownMask_NeverStoresTheAsterisks(string edited, string stored)
+        {
+            Wizard.Choose(Wizard.Start(), "AOL");
+            Wizard.Press(Wizard.Screen, "Accept");
+            SpecialPassword password = Wizard.Field<SpecialPassword>(Wizard.Screen, "specialPassword1");
+            password.Text = "secret";
+            Assert.Equal("secret", password.ActualText);
+            password.Text = edited;
+            Wizard.SignIn(Wizard.Screen, "jane@aol.com", password.Text);
+            Assert.Equal(stored, Wizard.Parm(Wizard.Accounts()[0], "AUTHSECRET"));
+        }
+
         [Fact]
         public void Yahoo_AcceptSignInDone_WritesTheAccountAndSyncsIt()
         {
