@@ -174,7 +174,7 @@ namespace EmailWizard
 		/// <summary>
 		/// Call the correct isp based on the selection
 		/// </summary>
-		private void menuItem1_Click(object sender, System.EventArgs e)
+		private void Next_Click(object sender, System.EventArgs e)
 		{
 			// Next acts on the first pressed button, checked in this order. If no button is
 			// pressed, nothing happens.
@@ -245,7 +245,7 @@ namespace EmailWizard
             // menuItem2
             // 
             this.menuItem2.Text = "Next";
-            this.menuItem2.Click += new System.EventHandler(this.menuItem1_Click);
+            this.menuItem2.Click += new System.EventHandler(this.Next_Click);
             // 
             // OtherEMail
             // 
