@@ -197,10 +197,10 @@ namespace EmailWizard
 			bool Valid = false;
 			if (Index >= 0)
 			{
-				string Data = emailTextBox1.Text.Substring(Index + 1);
+				string Domain = emailTextBox1.Text.Substring(Index + 1);
 				for (int i = 0 ; i < Matches.Length ; i++)
 				{
-					if (String.Compare(Matches[i], Data, true) == 0)
+					if (String.Compare(Matches[i], Domain, true) == 0)
 					{
 						Valid = true;
 						break;
@@ -215,7 +215,7 @@ namespace EmailWizard
 						int i = 0;
 						// This linear search ends with i equal to Count when no stored ISP has
 						// this domain as its name. Nothing is then set, and the screen stays open.
-						for (i = 0 ; i < GlobalCache.Instance.ISPs.Count && String.Compare(GlobalCache.Instance.ISPs[i].Name, Data, true) != 0 ; i++);
+						for (i = 0 ; i < GlobalCache.Instance.ISPs.Count && String.Compare(GlobalCache.Instance.ISPs[i].Name, Domain, true) != 0 ; i++);
 						if (i < GlobalCache.Instance.ISPs.Count)
 						{
 							GlobalCache.Instance.UserName				=	emailTextBox1.Text;

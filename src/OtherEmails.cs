@@ -179,14 +179,14 @@ namespace EmailWizard
 		{
 			emailTextBox1.Text       = emailTextBox1.Text.Trim();
 			int Index = emailTextBox1.Text.IndexOf("@");
-			string Data = "";
+			string Domain = "";
 			if (Index >= 0)
 			{
-				Data = emailTextBox1.Text.Substring(Index + 1);
+				Domain = emailTextBox1.Text.Substring(Index + 1);
 			}
 			// These are stored before the lookup, so they are set on both the found and the
 			// not-found path.
-			GlobalCache.Instance.ServiceName		=	Data;
+			GlobalCache.Instance.ServiceName		=	Domain;
 			GlobalCache.Instance.UserName			=	emailTextBox1.Text;
 			GlobalCache.Instance.Password			=	specialPassword1.ActualText;
 			GlobalCache.Instance.SavePassword		=	SavePassword.Checked;
@@ -196,7 +196,7 @@ namespace EmailWizard
 			int i = 0;
 			// The domain is matched against the ISP names ignoring case. An unknown domain goes
 			// to OtherNon20_1.
-			for (i = 0 ; i < GlobalCache.Instance.ISPs.Count && String.Compare(Data, GlobalCache.Instance.ISPs[i].Name, true) != 0 ; i++);
+			for (i = 0 ; i < GlobalCache.Instance.ISPs.Count && String.Compare(Domain, GlobalCache.Instance.ISPs[i].Name, true) != 0 ; i++);
 			if (i < GlobalCache.Instance.ISPs.Count)
 			{
 				// ServiceName is replaced with the stored ISP name.
