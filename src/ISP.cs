@@ -172,15 +172,15 @@ namespace EmailWizard
         {
             get
             {
-                string _path = System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase;
+                string path = System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase;
                 // CodeBase is the full path of the executable, or a file URI (file:///dir/EmailWizard.exe)
                 // on the desktop, which is first turned into a local path in the phone's backslash
                 // form. Cutting at the last backslash then leaves its folder. For example,
                 // \Program Files\EmailWizard\EmailWizard.exe gives \Program Files\EmailWizard.
-                if (_path.StartsWith("file:"))
-                    _path = new Uri(_path).LocalPath.Replace('/', '\\');
-                _path = _path.Substring(0, _path.LastIndexOf("\\"));
-                return _path;
+                if (path.StartsWith("file:"))
+                    path = new Uri(path).LocalPath.Replace('/', '\\');
+                path = path.Substring(0, path.LastIndexOf("\\"));
+                return path;
             }
         }
 
