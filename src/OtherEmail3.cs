@@ -90,7 +90,7 @@ namespace EmailWizard
             LandingPage.States.State = StateMachine.States.OtherNon20_1;
         }
 
-        private void OtherEmail3_Activated_1(object sender, System.EventArgs e)
+        private void OtherEmail3_Activated(object sender, System.EventArgs e)
         {
             // Fill the name only when the box is empty, so that a name the user typed is not
             // overwritten each time the form is activated again.
@@ -215,7 +215,7 @@ namespace EmailWizard
             this.Menu = this.mainMenu1;
             this.Name = "OtherEmail3";
             this.Text = "OtherEmail3";
-            this.Activated += new System.EventHandler(this.OtherEmail3_Activated_1);
+            this.Activated += new System.EventHandler(this.OtherEmail3_Activated);
             this.ResumeLayout(false);
         }
         #endregion
