@@ -42,16 +42,14 @@ namespace EmailWizard
 
                         XmlElement child1 = (XmlElement)node3;
 
-                        CONNMGR_DESTINATION_INFO dests = new CONNMGR_DESTINATION_INFO();
-                        dests.szDescription = child1.GetAttribute("type");
+                        CONNMGR_DESTINATION_INFO destination = new CONNMGR_DESTINATION_INFO();
+                        destination.szDescription = child1.GetAttribute("type");
 
-                        node3 = node3.ChildNodes[0];
+                        child1 = (XmlElement)node3.ChildNodes[0];
 
-                        child1 = (XmlElement)node3;
+                        destination.guid = new Guid(child1.GetAttribute("value"));
 
-                        dests.guid = new Guid(child1.GetAttribute("value"));
-
-                        ret_val.Add(dests);
+                        ret_val.Add(destination);
                     }//k 
                 }//j
             }//i
